@@ -148,8 +148,8 @@ public static class Emblem
         }
         else
         {
-            // A blank name falls back to the Loc.Dict entry keyed "windowTitle".
-            string text = string.IsNullOrWhiteSpace(name) ? Loc.Dict["windowTitle"] : name.Trim();
+            // A blank name falls back to the launcher title, Lang.T("m_titulo").
+            string text = string.IsNullOrWhiteSpace(name) ? Lang.T("m_titulo") : name.Trim();
             double size = 40;
             var ftFit = MeasureText(text, logoFont, size, FontWeights.Bold);
             // The size shrinks in steps of 2 until the text is at most 250 wide, but never below

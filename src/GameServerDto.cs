@@ -29,9 +29,9 @@ namespace VelraDex
         [JsonIgnore]
         public string Notice
         {
-            // Passes notice, notice_en and null to NewsItem.LocalizedText and returns whichever
+            // Passes notice, notice_en and null to NewsItem.PickLang and returns whichever
             // text it picks.
-            get { return NewsItem.LocalizedText(notice, notice_en, null); }
+            get { return NewsItem.PickLang(notice, notice_en, null); }
         }
     }
 }

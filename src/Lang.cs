@@ -80,6 +80,34 @@ public static class Lang
         ["i_brand"] = new[] { "CONQUEST OF THRONES", "CONQUEST OF THRONES" },
         ["i_version"] = new[] { "VERSION {0} GHOST AGE", "VERSION {0} GHOST AGE" },
         ["start_blocked"] = new[] { "NOT AVAILABLE", "NOT AVAILABLE" },
+        ["s_update_base_bad"] = new[] { "No hay ninguna dirección de actualización válida.", "No valid update address is configured." },
+        ["s_update_checking"] = new[] { "Buscando actualizaciones...", "Checking for updates..." },
+        ["s_update_scan"] = new[] { "Comprobando archivos", "Checking files" },
+        ["s_update_downloading"] = new[] { "Descargando...", "Downloading..." },
+        ["s_update_up_to_date"] = new[] { "El juego está actualizado.", "The game is up to date." },
+        ["s_update_finished"] = new[] { "Actualización completa: {0} archivos.", "Update complete: {0} files." },
+        ["s_update_unreachable"] = new[] { "No se puede conectar con el servidor de actualizaciones.", "Cannot reach the update server." },
+        ["s_update_sig_bad"] = new[] { "La firma del manifiesto no es válida.", "The manifest signature is invalid." },
+        ["s_update_manifest_bad"] = new[] { "El manifiesto no es válido.", "The manifest is invalid." },
+        ["s_update_format_old"] = new[] { "El manifiesto no sirve para esta lanzadora.", "The manifest does not suit this launcher." },
+        ["s_update_format_detail"] = new[] { "(no es formato 2 o no lista archivos)", "(not format 2 or no file list)" },
+        ["s_update_version_detail_prefix"] = new[] { "(manifiesto v", "(manifest v" },
+        ["s_update_version_detail_mid"] = new[] { " anterior a la versión instalada v", " older than the installed v" },
+        ["s_update_partial_prefix"] = new[] { "(", "(" },
+        ["s_update_partial_suffix"] = new[] { ")", ")" },
+        ["s_update_invalid_path"] = new[] { "Ruta no permitida: ", "Path not allowed: " },
+        ["s_update_duplicate_path"] = new[] { "Ruta repetida: ", "Duplicate path: " },
+        ["s_update_unsafe_local"] = new[] { "Ruta fuera de la carpeta del juego: ", "Path outside the game folder: " },
+        ["s_update_invalid_delete"] = new[] { "Borrado no permitido: ", "Delete not allowed: " },
+        ["s_update_conflict"] = new[] { "Archivo escrito y borrado a la vez: ", "File both written and deleted: " },
+        ["s_update_required_missing"] = new[] { "Archivo obligatorio sin entrada: ", "Required file not listed: " },
+        ["s_update_error_generic"] = new[] { "Error de actualización. ", "Update error. " },
+        ["s_update_error_range"] = new[] { ": la copia del servidor es más corta.", ": the server copy is shorter." },
+        ["s_update_wrapper_hint"] = new[] { " (la ruta sale de la carpeta del juego o cruza un enlace)", " (the path leaves the game folder or crosses a link)" },
+        ["s_file_download_failed"] = new[] { "No se pudo descargar {0}", "Could not download {0}" },
+        ["s_file_resume_short"] = new[] { "El archivo parcial cambió al reanudar: ", "The partial file changed while resuming: " },
+        ["game_closed"] = new[] { "El juego se cerró al iniciar (código {0}).", "The game closed on start (code {0})." },
+        ["crash_saved"] = new[] { "El juego se cerró al iniciar. Informe guardado en:\n{0}", "The game closed on start. Report saved at:\n{0}" },
     };
 
     public static string T(string key)
@@ -95,4 +123,32 @@ public static class Lang
     /// {0}, including an unknown key returned as is, comes back unchanged.
     /// </summary>
     public static string T(string key, object arg) => string.Format(T(key), arg);
+
+    // Update texts, one member per key so callers can name the key with nameof.
+    public static string s_update_base_bad => T(nameof(s_update_base_bad));
+    public static string s_update_checking => T(nameof(s_update_checking));
+    public static string s_update_scan => T(nameof(s_update_scan));
+    public static string s_update_downloading => T(nameof(s_update_downloading));
+    public static string s_update_up_to_date => T(nameof(s_update_up_to_date));
+    public static string s_update_finished => T(nameof(s_update_finished));
+    public static string s_update_unreachable => T(nameof(s_update_unreachable));
+    public static string s_update_sig_bad => T(nameof(s_update_sig_bad));
+    public static string s_update_manifest_bad => T(nameof(s_update_manifest_bad));
+    public static string s_update_format_old => T(nameof(s_update_format_old));
+    public static string s_update_format_detail => T(nameof(s_update_format_detail));
+    public static string s_update_version_detail_prefix => T(nameof(s_update_version_detail_prefix));
+    public static string s_update_version_detail_mid => T(nameof(s_update_version_detail_mid));
+    public static string s_update_partial_prefix => T(nameof(s_update_partial_prefix));
+    public static string s_update_partial_suffix => T(nameof(s_update_partial_suffix));
+    public static string s_update_invalid_path => T(nameof(s_update_invalid_path));
+    public static string s_update_duplicate_path => T(nameof(s_update_duplicate_path));
+    public static string s_update_unsafe_local => T(nameof(s_update_unsafe_local));
+    public static string s_update_invalid_delete => T(nameof(s_update_invalid_delete));
+    public static string s_update_conflict => T(nameof(s_update_conflict));
+    public static string s_update_required_missing => T(nameof(s_update_required_missing));
+    public static string s_update_error_generic => T(nameof(s_update_error_generic));
+    public static string s_update_error_range => T(nameof(s_update_error_range));
+    public static string s_update_wrapper_hint => T(nameof(s_update_wrapper_hint));
+    public static string s_file_download_failed => T(nameof(s_file_download_failed));
+    public static string s_file_resume_short => T(nameof(s_file_resume_short));
 }

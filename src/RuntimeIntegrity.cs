@@ -18,7 +18,7 @@ namespace VelraDex
 
         public static bool VerifySelf()
         {
-            return VerifyFile(Environment.ProcessPath, PublicKey.Value);
+            return VerifyFile(Environment.ProcessPath, Security.SigningKeys.PublicKey);
         }
 
         public static bool VerifyFile(string? path, string publicKey)

@@ -27,10 +27,10 @@ namespace VelraDex
         public List<StatusServer> servers { get; set; }
 
         /// <summary>
-        /// Computed from the three message fields through NewsItem.Pick.
+        /// Computed from the three message fields through NewsItem.PickLang.
         /// </summary>
         [JsonIgnore]
-        public string Message { get { return NewsItem.Pick(message_es, message_en, message); } }
+        public string Message { get { return NewsItem.PickLang(message_es, message_en, message); } }
 
         // Player count for a server row by name, or -1.
         public int PlayersOf(string name) { if (servers == null) return -1; foreach (StatusServer x in servers) { if (string.Equals(x.name, name, StringComparison.OrdinalIgnoreCase)) return x.players; } return -1; }
@@ -117,7 +117,7 @@ namespace VelraDex
         public string time { get; set; }
 
         [JsonIgnore]
-        public string Name { get { return NewsItem.Pick(name_es, name_en, name); } }
+        public string Name { get { return NewsItem.PickLang(name_es, name_en, name); } }
 
         // ISO-8601 instant -> local DateTime; null if absent or unparseable.
         public DateTime? AtLocal()

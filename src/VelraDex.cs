@@ -44,7 +44,7 @@ namespace VelraDex
 
         // Nombre resuelto por idioma activo, para la UI y las notificaciones.
         [JsonIgnore]
-        public string Name { get { return NewsItem.Loc(name_es, name_en, name); } }
+        public string Name { get { return NewsItem.PickLang(name_es, name_en, name); } }
 
         // Calcula la proxima aparicion posterior a now (hora local).
         // Devuelve null si la hora no parsea o no hay ningun dia valido. Cero red, solo math local.
