@@ -27,10 +27,11 @@ public class FeedTests
         Assert.Equal("Hola", feed.items[0].Title);
         Assert.Equal("legado", feed.items[0].Body);
         Assert.Equal("Foto", feed.images[0].Caption);
+        Assert.Equal("NUEVO", feed.items[0].Tag);
         Lang.Set("en");
         Assert.Equal("Hello", feed.items[0].Title);
         Assert.Equal("Solo", feed.items[1].Title);
-        Assert.Equal("F_TAG_NEW", feed.items[0].Tag);
+        Assert.Equal("NEW", feed.items[0].Tag);
         Assert.Equal("Evento", feed.items[1].Tag);
         Assert.Equal("Foto", feed.images[0].Caption);
     }

@@ -24,5 +24,9 @@ public class SystemCheckTests
         var all = SystemCheck.Summary(r, false);
         Assert.Contains("[OK] Archivo requerido: here.dll — Encontrado.", all);
         Assert.StartsWith("[OK] Windows — ", all);
+
+        Lang.Set("en");
+        Assert.Contains("[AVISO] Required file: missing.dll — Not found. → Fix",
+            SystemCheck.Summary(SystemCheck.Run(LauncherConfig.Load()), true));
     }
 }
