@@ -173,7 +173,11 @@ namespace VelraDex
                     string.Format(ok ? Lang.T("{0} MB libres en {1}.") : Lang.T("Solo {0} MB libres en {1}."), freeMb, drive.TrimEnd('\\')),
                     ok ? null : Lang.T("Corregir"));
             }
-            catch (Exception e) { r.DiskInfo = "error: " + e.Message; }
+            catch (Exception e)
+            {
+                r.DiskInfo = "error: " + e.Message;
+                r.Add(CheckStatus.Warn, Lang.T("Espacio en disco"), r.DiskInfo);
+            }
         }
 
         private static void RequiredFilesCheck(LauncherConfig cfg, string work, SystemCheckResult r)

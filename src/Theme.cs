@@ -164,9 +164,9 @@ namespace VelraDex
                 if (File.Exists(abs))
                 {
                     string folder = Path.GetDirectoryName(abs).Replace('\\', '/') + "/";
-                    // The "./" family is looked up among the font files in the folder URI, and
-                    // Segoe UI follows as the fallback, as in the other two returns.
-                    return new FontFamily(new Uri("pack://file:///" + folder), "./" + fam + ", Segoe UI");
+                    // The "./#" family is looked up among the font files in the folder's file
+                    // URI, and Segoe UI follows as the fallback, as in the other two returns.
+                    return new FontFamily(new Uri(folder), "./#" + fam + ", Segoe UI");
                 }
                 return new FontFamily(fam + ", Segoe UI");   // la familia sin ruta queda como fuente del sistema
             }

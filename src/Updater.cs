@@ -106,6 +106,12 @@ public class Updater
     /// </summary>
     private readonly string _exeName;
 
+    /// <summary>
+    /// Bound on one file request, body included: the shared client's own timeout ends once the
+    /// headers have arrived.
+    /// </summary>
+    internal TimeSpan RequestTimeout = Http.Timeout;
+
     /// <summary>Paths the updater must skip.</summary>
     public HashSet<string> SkipPaths = new(StringComparer.OrdinalIgnoreCase);
 
@@ -677,6 +683,10 @@ public class Updater
             return HashFile(temp);
         }
 
+        // The bound covers the body as well, so a mirror that stops sending fails this attempt.
+        using var bound = CancellationTokenSource.CreateLinkedTokenSource(token);
+        bound.CancelAfter(RequestTimeout);
+        token = bound.Token;
         var req = new HttpRequestMessage(HttpMethod.Get, url);
         // Requests bytes from the partial's length onward, e.g. "bytes=1048576-" when 1 MiB is
         // already on disk.
@@ -803,8 +813,8 @@ public class Updater
         foreach (var rawPath in deleteList)
         {
             var local = SafeLocalPath(rawPath);
-            // Entries already missing on disk are skipped and not counted.
-            if (local == null || !File.Exists(local)) continue;
+            // Entries already missing on disk or in SkipPaths are skipped and not counted.
+            if (local == null || !File.Exists(local) || SkipPaths.Contains(rawPath)) continue;
             var dest = Path.Combine(retireRoot, rawPath.Replace('/', Path.DirectorySeparatorChar));
             // bounds-check source and destination before touching the filesystem, and again after creating the directory
             try

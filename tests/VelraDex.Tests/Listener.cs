@@ -1,6 +1,7 @@
 /*
  * Test helpers: an HTTP server on 127.0.0.1 that serves fixed bodies by path, answers a Range
- * header with 206, and records each request; and a fresh temp folder set as App.ExeDir.
+ * header with 206, stalls a body on request, and records each request; and a fresh temp folder set
+ * as App.ExeDir.
  */
 using System.Collections.Concurrent;
 using System.Net;
@@ -22,6 +23,9 @@ public sealed class Listener : IDisposable
     /// <summary>Bodies by unescaped absolute path, such as "/files/a.dat".</summary>
     public readonly ConcurrentDictionary<string, byte[]> Files = new();
     public readonly ConcurrentQueue<Request> Requests = new();
+    /// <summary>Paths whose answer sends the headers and one body byte, then hangs until Dispose.</summary>
+    public readonly HashSet<string> Stall = new();
+    private readonly ManualResetEventSlim _stop = new();
 
     public Listener()
     {
@@ -63,6 +67,7 @@ public sealed class Listener : IDisposable
                 data = data[from..];
             }
             resp.ContentLength64 = data.Length;
+            if (Stall.Contains(path)) { resp.OutputStream.Write(data, 0, 1); resp.OutputStream.Flush(); _stop.Wait(); return; }
             resp.OutputStream.Write(data);
         }
         finally { resp.Close(); }
@@ -80,7 +85,7 @@ public sealed class Listener : IDisposable
         throw new TimeoutException("no matching request");
     }
 
-    public void Dispose() => _http.Close();
+    public void Dispose() { _stop.Set(); _http.Close(); }
 
     /// <summary>A new empty folder under the temp folder, set as App.ExeDir.</summary>
     public static string ExeDir(string? configIni = null)

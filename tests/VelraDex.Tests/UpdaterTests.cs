@@ -131,6 +131,25 @@ public class UpdaterTests : IDisposable
     }
 
     [Fact]
+    public void Run_FailsOverFromAMirrorWhoseBodyStalls()
+    {
+        var data = RandomNumberGenerator.GetBytes(10_000);
+        Serve("slow", 1, [("a.bin", data)]);
+        Serve("good", 1, [("a.bin", data)]);
+        _server.Stall.Add("/slow/files/a.bin");
+        var root = Listener.ExeDir();
+        var u = new Updater(new[] { _server.Url + "slow", _server.Url + "good" }, root, 2, 0)
+            { TrustedPublicKeyPem = _key.ExportSubjectPublicKeyInfoPem(), RequestTimeout = TimeSpan.FromSeconds(1) };
+
+        var run = Task.Run(() => u.Run(null, CancellationToken.None));
+
+        Assert.True(run.Wait(TimeSpan.FromSeconds(30)));
+        Assert.Null(run.Result.Error);
+        Assert.Contains(_server.Requests, q => q.Path == "/slow/files/a.bin");
+        Assert.Equal(data, File.ReadAllBytes(Path.Combine(root, "a.bin")));
+    }
+
+    [Fact]
     public void Policy_RefusesUnsafePathsUrlsAndOwnFiles()
     {
         Assert.Equal("a/b.txt", UpdatePolicy.Normalize("a\\b.txt"));
