@@ -131,7 +131,7 @@ public class UpdaterTests : IDisposable
     }
 
     [Fact]
-    public void Run_FailsOverFromAMirrorWhoseBodyStalls()
+    public async Task Run_FailsOverFromAMirrorWhoseBodyStalls()
     {
         var data = RandomNumberGenerator.GetBytes(10_000);
         Serve("slow", 1, [("a.bin", data)]);
@@ -143,8 +143,8 @@ public class UpdaterTests : IDisposable
 
         var run = Task.Run(() => u.Run(null, CancellationToken.None));
 
-        Assert.True(run.Wait(TimeSpan.FromSeconds(30)));
-        Assert.Null(run.Result.Error);
+        Assert.Same(run, await Task.WhenAny(run, Task.Delay(TimeSpan.FromSeconds(30))));
+        Assert.Null((await run).Error);
         Assert.Contains(_server.Requests, q => q.Path == "/slow/files/a.bin");
         Assert.Equal(data, File.ReadAllBytes(Path.Combine(root, "a.bin")));
     }
