@@ -24,7 +24,7 @@ public static class BuildInfo
     /// <summary>Mirror folder that holds the client files under their manifest paths.</summary>
     public const string FilesDir = "files/";
     /// <summary>Query prefix before the first 16 hex digits of a file's hash in its URL.</summary>
-    public const string SizeTagTag = "?v=";
+    public const string VersionQuery = "?v=";
     /// <summary>Suffix of the temp file that a download writes beside its target.</summary>
     public const string UpdateTempSuffix = ".descarga";
 
@@ -33,5 +33,5 @@ public static class BuildInfo
     /// <summary>Follows the path when the mirror's copy is shorter than the partial (HTTP 416).</summary>
     public static string ErrorDownloadRange => Lang.T("s_update_error_range");
     /// <summary>Follows a download error when the target leaves the client folder or crosses a link.</summary>
-    public static string SelfUpdateWrapperHint => Lang.T("s_update_wrapper_hint");
+    public static string UnsafePathHint => Lang.T("s_update_unsafe_path_hint");
 }

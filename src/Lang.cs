@@ -103,7 +103,7 @@ public static class Lang
         ["s_update_required_missing"] = new[] { "Archivo obligatorio sin entrada: ", "Required file not listed: " },
         ["s_update_error_generic"] = new[] { "Error de actualización. ", "Update error. " },
         ["s_update_error_range"] = new[] { ": la copia del servidor es más corta.", ": the server copy is shorter." },
-        ["s_update_wrapper_hint"] = new[] { " (la ruta sale de la carpeta del juego o cruza un enlace)", " (the path leaves the game folder or crosses a link)" },
+        ["s_update_unsafe_path_hint"] = new[] { " (la ruta sale de la carpeta del juego o cruza un enlace)", " (the path leaves the game folder or crosses a link)" },
         ["s_file_download_failed"] = new[] { "No se pudo descargar {0}", "Could not download {0}" },
         ["s_file_resume_short"] = new[] { "El archivo parcial cambió al reanudar: ", "The partial file changed while resuming: " },
         ["game_closed"] = new[] { "El juego se cerró al iniciar (código {0}).", "The game closed on start (code {0})." },
@@ -171,7 +171,7 @@ public static class Lang
     public static string s_update_required_missing => T(nameof(s_update_required_missing));
     public static string s_update_error_generic => T(nameof(s_update_error_generic));
     public static string s_update_error_range => T(nameof(s_update_error_range));
-    public static string s_update_wrapper_hint => T(nameof(s_update_wrapper_hint));
+    public static string s_update_unsafe_path_hint => T(nameof(s_update_unsafe_path_hint));
     public static string s_file_download_failed => T(nameof(s_file_download_failed));
     public static string s_file_resume_short => T(nameof(s_file_resume_short));
 }

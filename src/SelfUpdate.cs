@@ -49,7 +49,7 @@ public static class SelfUpdate
     {
         var aside = exePath + AsideSuffix;
         if (!UpdatePolicy.SafeLocation(root, aside))
-            throw new IOException(Lang.T(nameof(Lang.s_file_download_failed), exePath) + BuildInfo.SelfUpdateWrapperHint);
+            throw new IOException(Lang.T(nameof(Lang.s_file_download_failed), exePath) + BuildInfo.UnsafePathHint);
         Updater.SafeDelete(aside);
         if (File.Exists(exePath)) File.Move(exePath, aside);
         try { File.Move(tempPath, exePath); }

@@ -77,7 +77,7 @@ public class Updater
     /// Retries per mirror after the first try: the loop in DownloadWithRetryAsync runs attempt 0
     /// through 3, so each mirror gets four tries, with waits of 400, 800 and 1200 ms between them.
     /// </summary>
-    private const int DownloadAttempts = 3;
+    private const int DownloadRetries = 3;
     private const int RetryDelayMs = 400;
     private const int BufferSize = 64 * 1024;
 
@@ -554,14 +554,14 @@ public class Updater
         if (firstError != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(firstError).Throw();
     }
 
-    private static long SumEffective(ref long accumulated, global::System.Collections.Concurrent.ConcurrentDictionary<string, long[]> counters)
+    private static long SumEffective(ref long accumulated, ConcurrentDictionary<string, long[]> counters)
     {
         // Returns the completed bytes plus the done count of each file still in flight, each value
         // read atomically.
-        var sum = global::System.Threading.Interlocked.Read(in accumulated);
+        var sum = Interlocked.Read(in accumulated);
         foreach (var c in counters)
         {
-            sum += global::System.Threading.Interlocked.Read(in c.Value[0]);
+            sum += Interlocked.Read(in c.Value[0]);
         }
         return sum;
     }
@@ -572,15 +572,15 @@ public class Updater
         var temp = local + BuildInfo.UpdateTempSuffix;
 
         if (!UpdatePolicy.SafeLocation(_clientRoot, temp))
-            throw new IOException(Lang.T(nameof(Lang.s_file_download_failed), mf.path) + BuildInfo.SelfUpdateWrapperHint);
+            throw new IOException(Lang.T(nameof(Lang.s_file_download_failed), mf.path) + BuildInfo.UnsafePathHint);
         Directory.CreateDirectory(Path.GetDirectoryName(local)!);
         // The bound check is repeated after CreateDirectory, so it also covers the directories as
         // they now exist on disk.
         if (!UpdatePolicy.SafeLocation(_clientRoot, temp))
-            throw new IOException(Lang.T(nameof(Lang.s_file_download_failed), mf.path) + BuildInfo.SelfUpdateWrapperHint);
+            throw new IOException(Lang.T(nameof(Lang.s_file_download_failed), mf.path) + BuildInfo.UnsafePathHint);
         // Reuses a counter seeded from an existing partial, or creates one from the temp's current
         // length; the same array is passed down and updated as bytes arrive.
-        var hedge = fileCounters.GetOrAdd(mf.path, _ => new[] { PartialLength(temp, mf.size), mf.size });
+        var counter = fileCounters.GetOrAdd(mf.path, _ => new[] { PartialLength(temp, mf.size), mf.size });
 
         // The mirror that served the manifest is tried first, then the others in their original
         // order without repeats.
@@ -592,12 +592,12 @@ public class Updater
         Exception? last = null;
         foreach (var baseUrl in candidates)
         {
-            for (int attempt = 0; attempt <= DownloadAttempts; attempt++)
+            for (int attempt = 0; attempt <= DownloadRetries; attempt++)
             {
                 token.ThrowIfCancellationRequested();
                 try
                 {
-                    var hash = await DownloadFileOnceAsync(baseUrl, mf, temp, hedge, token).ConfigureAwait(false);
+                    var hash = await DownloadFileOnceAsync(baseUrl, mf, temp, counter, token).ConfigureAwait(false);
                     // An attempt counts only if the temp has exactly the listed size and its hash
                     // matches, compared case-insensitively.
                     var ok = new FileInfo(temp).Length == mf.size
@@ -611,7 +611,7 @@ public class Updater
                     }
                     SafeDelete(temp);            // verification failed: start clean, never a partial
                     // Progress for this file drops back to zero to match the deleted temp.
-                    Interlocked.Exchange(ref hedge[0], 0);
+                    Interlocked.Exchange(ref counter[0], 0);
                     last = new InvalidDataException(Lang.T(nameof(Lang.s_file_download_failed), mf.path));
                 }
                 catch (OperationCanceledException) when (token.IsCancellationRequested)
@@ -622,11 +622,11 @@ public class Updater
                 {
                     last = ex;
                     var have = PartialLength(temp, mf.size); // keep ranged partial to resume
-                    Interlocked.Exchange(ref hedge[0], have);
+                    Interlocked.Exchange(ref counter[0], have);
                 }
                 // The wait grows linearly, 400, 800 and 1200 ms after attempts 0, 1 and 2; there
                 // is no wait after a mirror's last attempt, and the next mirror starts right away.
-                if (attempt < DownloadAttempts)
+                if (attempt < DownloadRetries)
                     await Task.Delay(RetryDelayMs * (attempt + 1), token).ConfigureAwait(false);
             }
         }
@@ -666,20 +666,20 @@ public class Updater
         return string.Join("/", parts);
     }
 
-    private async Task<string> DownloadFileOnceAsync(string baseUrl, ManifestFile mf, string temp, long[] hedge,
+    private async Task<string> DownloadFileOnceAsync(string baseUrl, ManifestFile mf, string temp, long[] counter,
         CancellationToken token)
     {
         // The first 16 hex characters of the expected hash are appended after
-        // BuildInfo.SizeTagTag, so a file with new content gets a different URL.
+        // BuildInfo.VersionQuery, so a file with new content gets a different URL.
         var url = baseUrl + BuildInfo.FilesDir + EncodePath(mf.path)
-                  + BuildInfo.SizeTagTag + mf.sha256.Substring(0, 16);
+                  + BuildInfo.VersionQuery + mf.sha256.Substring(0, 16);
         var existing = PartialLength(temp, mf.size);
         // A temp already at full size skips the network: it is hashed as is and the caller
         // compares the hash. A zero-size file always goes through a request.
         if (existing == mf.size && mf.size > 0)
         {
             // full partial already on disk (interrupted at verification): hash it, move on
-            Interlocked.Exchange(ref hedge[0], existing);
+            Interlocked.Exchange(ref counter[0], existing);
             return HashFile(temp);
         }
 
@@ -700,7 +700,7 @@ public class Updater
         {
             // the server copy is SHORTER than our partial: drop it and start this file clean
             SafeDelete(temp);
-            Interlocked.Exchange(ref hedge[0], 0);
+            Interlocked.Exchange(ref counter[0], 0);
             throw new IOException(BuildInfo.ErrorGeneric + mf.path + BuildInfo.ErrorDownloadRange);
         }
         resp.EnsureSuccessStatusCode();
@@ -731,7 +731,7 @@ public class Updater
         }
 
         // The counter is set to where writing starts: offset when appending, zero when rewriting.
-        Interlocked.Exchange(ref hedge[0], offset);
+        Interlocked.Exchange(ref counter[0], offset);
         var mode = append ? FileMode.Open : FileMode.Create;
         using (var stream = await resp.Content.ReadAsStreamAsync(token).ConfigureAwait(false))
         using (var fs = new FileStream(temp, mode, FileAccess.Write, FileShare.None, BufferSize))
@@ -753,7 +753,7 @@ public class Updater
                 await fs.WriteAsync(buf, 0, read, token).ConfigureAwait(false);
                 hasher.AppendData(buf, 0, read);
                 written += read;
-                Interlocked.Add(ref hedge[0], read);
+                Interlocked.Add(ref counter[0], read);
                 // Throttling runs after each chunk is counted, so the limiter sleeps only once the
                 // current window's quota is exceeded.
                 _limiter.Throttle(read, token);
@@ -772,7 +772,7 @@ public class Updater
     {
         // final bounds re-check before moving a temp onto its target
         if (!UpdatePolicy.SafeLocation(_clientRoot, pathAtDownload) || !UpdatePolicy.SafeLocation(_clientRoot, tempPath))
-            throw new IOException(Lang.T(nameof(Lang.s_file_download_failed), mf.path) + BuildInfo.SelfUpdateWrapperHint);
+            throw new IOException(Lang.T(nameof(Lang.s_file_download_failed), mf.path) + BuildInfo.UnsafePathHint);
 
         // The running executable is handed to SelfUpdate.Swap instead of a direct move, and the
         // result is flagged so the caller knows the launcher changed.
@@ -975,7 +975,7 @@ public class Updater
         // Hashes the whole stream; if the file cannot be opened it throws to the scan or download
         // caller.
         using var sha = SHA256.Create();
-        using var fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 65536);
+        using var fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, BufferSize);
         return UpdatePolicy.Hex(sha.ComputeHash(fs));
     }
 
