@@ -103,10 +103,7 @@ public static class Emblem
         // gold star inside the glow at the top
         var spark = new Path
         {
-            Data = Geometry.Parse(string.Format(CultureInfo.InvariantCulture,
-                "M 150 32 L 159 42 L 157 54 L 167 60 L 157 66 L 159 78 L 150 70 L 141 78 L 143 66 L 133 60 L 143 54 L 141 42 Z",
-                150d, 32d, 159d, 42d, 157d, 54d, 60d, 143d, 141d, 128d, 44d, 130d,
-                52d, 138d, 58d, 141d, 54d, 134d, 48d, 172d, 170d, 162d, 159d, 166d)),
+            Data = Geometry.Parse("M 150 32 L 159 42 L 157 54 L 167 60 L 157 66 L 159 78 L 150 70 L 141 78 L 143 66 L 133 60 L 143 54 L 141 42 Z"),
             Fill = gradV, Opacity = 0.9
         };
         c.Children.Add(spark);
@@ -175,8 +172,8 @@ public static class Emblem
             titleFill.GradientStops.Add(new GradientStop(goldDark, 0.56));
             titleFill.GradientStops.Add(new GradientStop(gold, 0.85));
             titleFill.GradientStops.Add(new GradientStop(goldLight, 1));
-            var tit = new Path { Data = geo, Fill = titleFill, Stroke = new SolidColorBrush(Color.FromArgb(0x80, 0xFF, 0xF4, 0xD0)), StrokeThickness = 0.4 };
-            c.Children.Add(tit);
+            var title = new Path { Data = geo, Fill = titleFill, Stroke = new SolidColorBrush(Color.FromArgb(0x80, 0xFF, 0xF4, 0xD0)), StrokeThickness = 0.4 };
+            c.Children.Add(title);
         }
 
         // optional subtitle tab
@@ -215,16 +212,16 @@ public static class Emblem
         // zero-width logo falls back to 0.7 of the width.
         double h = logo.Width > 0 ? w * logo.Height / logo.Width : w * 0.7;
         var img = new Image { Source = logo, Width = w, Height = h, Stretch = Stretch.Uniform };
-        System.Windows.Media.RenderOptions.SetBitmapScalingMode(img, BitmapScalingMode.HighQuality);
+        RenderOptions.SetBitmapScalingMode(img, BitmapScalingMode.HighQuality);
         // offsetY shifts the image from a base of 10 above the canvas top.
         double headerY = -10 + offsetY;
         Place(c, img, 180 - w / 2, headerY);
 
         if (!string.IsNullOrWhiteSpace(ribbon))
         {
-            var gold2 = LGrad(goldLight, gold, goldDark, true);
-            var ftX = MeasureText(Spaced(ribbon.Trim().ToUpperInvariant()), font, 10.5, FontWeights.Bold);
-            double rw = ftX.Width + 46, rh = 19, rx = 180 - rw / 2;
+            var ribbonBrush = LGrad(goldLight, gold, goldDark, true);
+            var ribbonText = MeasureText(Spaced(ribbon.Trim().ToUpperInvariant()), font, 10.5, FontWeights.Bold);
+            double rw = ribbonText.Width + 46, rh = 19, rx = 180 - rw / 2;
             // Centres the ribbon on the point 80 percent down the image.
             double ry = headerY + h * 0.8 - rh / 2;
             // Capping at 162 keeps the offset back shape (bottom at ry + 19 + 4 = 185) inside the
@@ -236,19 +233,19 @@ public static class Emblem
             {
                 Data = Geometry.Parse(string.Format(CultureInfo.InvariantCulture, "M {0},{1} L {2},{1} L {3},{4} L {2},{5} L {0},{5} L {6},{4} Z",
                     rx - 12, ry + 4, rx + rw + 12, rx + rw + 5, ry + rh / 2 + 4, ry + rh + 4, rx - 5)),
-                Fill = new SolidColorBrush(Theme.Darken(plateColor, 0.55)), Stroke = gold2, StrokeThickness = 0.9
+                Fill = new SolidColorBrush(Theme.Darken(plateColor, 0.55)), Stroke = ribbonBrush, StrokeThickness = 0.9
             };
             c.Children.Add(back);
             var plate = new Path
             {
                 Data = Geometry.Parse(string.Format(CultureInfo.InvariantCulture, "M {0},{1} L {2},{1} L {3},{4} L {2},{5} L {0},{5} L {6},{4} Z",
                     rx + 6, ry, rx + rw - 6, rx + rw, ry + rh / 2, ry + rh, rx)),
-                Stroke = gold2, StrokeThickness = 1.3,
+                Stroke = ribbonBrush, StrokeThickness = 1.3,
                 Fill = new LinearGradientBrush(Theme.Lighten(plateColor, 0.12), Theme.Darken(plateColor, 0.6), 90)
             };
             c.Children.Add(plate);
-            var tit = new Path { Data = ftX.BuildGeometry(new Point(180 - ftX.Width / 2, ry + rh / 2 - ftX.Height / 2)), Fill = gold2 };
-            c.Children.Add(tit);
+            var title = new Path { Data = ribbonText.BuildGeometry(new Point(180 - ribbonText.Width / 2, ry + rh / 2 - ribbonText.Height / 2)), Fill = ribbonBrush };
+            c.Children.Add(title);
         }
 
         host.Children.Add(c);
