@@ -103,9 +103,9 @@ public class IniText
                     // Keeps the original line up to '=' (indent, key spelling and spacing) and
                     // puts one space after it only if there was one, so "Width=800" becomes
                     // "Width=1024" and "Width = 800" becomes "Width = 1024".
-                    var raw = _lines[i]; int req = raw.IndexOf('=');
-                    var prefix = raw[..(req + 1)];
-                    var sep = req + 1 < raw.Length && raw[req + 1] == ' ' ? " " : "";
+                    var raw = _lines[i]; int rawEq = raw.IndexOf('=');
+                    var prefix = raw[..(rawEq + 1)];
+                    var sep = rawEq + 1 < raw.Length && raw[rawEq + 1] == ' ' ? " " : "";
                     _lines[i] = prefix + sep + value;
                     return;
                 }

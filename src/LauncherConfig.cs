@@ -9,6 +9,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using PelviRio.ClientFiles;
 
 namespace VelraDex
 {
@@ -93,7 +94,7 @@ namespace VelraDex
         /// Set only by Load to the IniText it read, so the Save methods write back to the same
         /// config.ini.
         /// </summary>
-        private IniText du;
+        private IniText _ini;
 
         public static LauncherConfig Load()
         {
@@ -101,7 +102,7 @@ namespace VelraDex
             IniText ini = new IniText(Path.Combine(dir, "config.ini"));
 
             LauncherConfig c = new LauncherConfig();
-            c.du = ini;
+            c._ini = ini;
             c.BaseDir = dir;
             c.UpdateUrl = ini.Get("Server", "PatchUrl", "");
             // Only a non-empty URL gets the slash, so an empty PatchUrl stays empty and is left
@@ -126,7 +127,7 @@ namespace VelraDex
             c.Discord = ini.Get("Server", "Discord", "");
             c.Website = ini.Get("Server", "Website", "");
 
-            c.ThemeName = ini.Get("Server", "ThemeName", "Default");
+            c.ThemeName = ini.Get("Server", "ThemeName", AppBrand.DefaultThemeName);
             c.Language = ini.Get("Server", "Language", "");
             // Trimmed so that "off" surrounded by spaces still matches the check in PcLanguageUrl.
             c.LanguageUrl = ini.Get("Server", "LanguageUrl", "").Trim();
@@ -207,10 +208,10 @@ namespace VelraDex
         }
 
         // Persist the music volume back to config.ini [Media] MusicVolume (0..100), clamped.
-        public void SaveMusicVolume(int volume0to100) { MusicUserVolume = volume0to100 < 0 ? 0 : (volume0to100 > 100 ? 100 : volume0to100); try { du.Set("Media", "MusicVolume", MusicUserVolume.ToString()); du.Save(); } catch { } }
+        public void SaveMusicVolume(int volume0to100) { MusicUserVolume = volume0to100 < 0 ? 0 : (volume0to100 > 100 ? 100 : volume0to100); try { _ini.Set("Media", "MusicVolume", MusicUserVolume.ToString()); _ini.Save(); } catch { } }
 
         // Persist the music mute flag back to config.ini [Media] MusicMute ("1"/"0").
-        public void SaveMusicMuted(bool muted) { MusicUserMuted = muted ? 1 : 0; try { du.Set("Media", "MusicMute", muted ? "1" : "0"); du.Save(); } catch { } }
+        public void SaveMusicMuted(bool muted) { MusicUserMuted = muted ? 1 : 0; try { _ini.Set("Media", "MusicMute", muted ? "1" : "0"); _ini.Save(); } catch { } }
 
         // The player's last saved music volume / mute. -1 = unset.
         public int MusicUserVolume = -1;
@@ -272,30 +273,30 @@ namespace VelraDex
             // Memory is updated before the write, so the choice holds for this session even if
             // saving throws and the exception is swallowed. The other Save methods follow the same
             // pattern.
-            try { du.Set("Server", "DirectX", DirectX.ToString()); du.Save(); }
+            try { _ini.Set("Server", "DirectX", DirectX.ToString()); _ini.Save(); }
             catch { }
         }
 
         public void SaveCloseOnPlay(bool value)
         {
             CloseOnPlay = value;
-            try { du.Set("Server", "CloseOnPlay", value ? "1" : "0"); du.Save(); }
+            try { _ini.Set("Server", "CloseOnPlay", value ? "1" : "0"); _ini.Save(); }
             catch { }
         }
 
         public void SaveLanguage(string code)
         {
             Language = code;
-            try { du.Set("Server", "Language", code); du.Save(); }
+            try { _ini.Set("Server", "Language", code); _ini.Save(); }
             catch { }
         }
 
-        public void SaveSysCheckEnabled(bool value) { SysCheckEnabled = value; try { du.Set("Sys","Enabled",value?"1":"0"); du.Save(); } catch { } }
+        public void SaveSysCheckEnabled(bool value) { SysCheckEnabled = value; try { _ini.Set("Sys","Enabled",value?"1":"0"); _ini.Save(); } catch { } }
 
         /// <summary>
         /// A null name stays null in memory but is written as an empty value.
         /// </summary>
-        public void SaveSelectedServer(string name) { SelectedServer = name; try { du.Set("Server", "SelectedServer", name ?? ""); du.Save(); } catch { } }
+        public void SaveSelectedServer(string name) { SelectedServer = name; try { _ini.Set("Server", "SelectedServer", name ?? ""); _ini.Save(); } catch { } }
 
         // Language file URL: "off" disables it, an explicit LanguageUrl wins,
         // otherwise it is derived from the server IP. Empty when none applies.

@@ -48,10 +48,10 @@ namespace VelraDex
                 var sig = new byte[SigLen];
                 fs.ReadExactly(sig);
 
-                var mk = new byte[Marker.Length];
-                fs.ReadExactly(mk);
+                var marker = new byte[Marker.Length];
+                fs.ReadExactly(marker);
                 // The marker is checked before the key is parsed.
-                if (!CryptographicOperations.FixedTimeEquals(mk, Marker)) return false;
+                if (!CryptographicOperations.FixedTimeEquals(marker, Marker)) return false;
 
                 rsa.ImportSubjectPublicKeyInfo(Convert.FromBase64String(publicKey), out _);
                 return rsa.VerifyHash(hash.GetHashAndReset(), sig,

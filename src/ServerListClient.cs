@@ -70,18 +70,16 @@ namespace VelraDex
             if (list == null || list.servers == null) return entries;
             foreach (GameServerDto srv in list.servers)
             {
-                string? host = fallbackHost;
-                int port = fallbackPort;
                 // The fallback host and port are used for every server, so if either is unusable
                 // all servers are skipped and the result is empty.
-                if (string.IsNullOrWhiteSpace(host) || port <= 0) continue;   // sin login usable, no guard entry
+                if (string.IsNullOrWhiteSpace(fallbackHost) || fallbackPort <= 0) continue;   // sin login usable, no guard entry
 
                 var e = new GuardFile.Entry
                 {
                     LoginName = (string.IsNullOrWhiteSpace(srv.loginName) ? srv.name : srv.loginName).Trim(),
                     DisplayName = srv.name.Trim(),
-                    LoginHost = host!.Trim(),
-                    LoginPort = port,
+                    LoginHost = fallbackHost.Trim(),
+                    LoginPort = fallbackPort,
                     Icon = srv.icon,
                     Hint = srv.hint
                 };

@@ -89,8 +89,7 @@ namespace VelraDex
             {
                 // Accepts colour names and hex forms such as #34343c; a null string throws at Trim
                 // and, like any parse error, yields the fallback.
-                object o = ColorConverter.ConvertFromString(s.Trim());
-                return o is Color ? (Color)o : fallback;
+                return ColorConverter.ConvertFromString(s.Trim()) is Color color ? color : fallback;
             }
             catch { return fallback; }
         }
