@@ -176,7 +176,7 @@ namespace VelraDex
             catch (Exception e)
             {
                 r.DiskInfo = "error: " + e.Message;
-                r.Add(CheckStatus.Warn, Lang.T("Espacio en disco"), r.DiskInfo);
+                r.Add(CheckStatus.Warn, Lang.T("Espacio en disco"), e.Message);
             }
         }
 
